@@ -7,8 +7,8 @@ using System.Drawing;
 namespace Valsanex.Reversi {
 	public class Board {
 
-		public const int STONE_BLACK = 1;
-		public const int STONE_WHITE = 2;
+		public const int BlackStoneCd = 1;
+		public const int WhiteStoneCd = 2;
 
 		private const int STONE_NONE = 0;
 
@@ -126,7 +126,7 @@ namespace Valsanex.Reversi {
 		/// 石を反転する
 		/// </summary>
 		public static int ReverseStoneCd(int nStoneCd) {
-			return STONE_BLACK + (STONE_WHITE - nStoneCd);
+			return BlackStoneCd + (WhiteStoneCd - nStoneCd);
 		}
 
 		/// <summary>
@@ -360,7 +360,7 @@ namespace Valsanex.Reversi {
 			if (nLevel == 4) { n = 7; }
 
 			//終盤以降はチェック回数を増やす
-			int nudNum = CountStone(STONE_BLACK) + CountStone(STONE_WHITE);
+			int nudNum = CountStone(BlackStoneCd) + CountStone(WhiteStoneCd);
 			if (nudNum >= SHUBAN_START) {
 				n = 10;
 			}
