@@ -77,11 +77,11 @@ namespace Valsanex.Reversi {
 				}
 			}
 
-			mLastPos = new Point(-1, -1); ;
+			mLastPos = new Point(-1, -1);
 		}
 
 		/// <summary>
-		/// 座標の石をを取得する
+		/// 座標の石を取得する
 		/// </summary>
 		public int GetStone(int nX, int nY) {
 			return mBoardArray[(nX + 1) + (nY + 1) * (BD_SIZE + 1 + 1)];
@@ -144,16 +144,16 @@ namespace Valsanex.Reversi {
 		/// 次の手を取得する
 		/// </summary>
 		public Point GetNextPos(int nLevel, int nStoneCd) {
-					if(nLevel == 1) {
-						return GetNextPosSimple(nStoneCd);
+			if (nLevel == 1) {
+				return GetNextPosSimple(nStoneCd);
 			}
 			else {
-						return GetNextPosMinimax(nStoneCd, nLevel);
+				return GetNextPosMinimax(nStoneCd, nLevel);
 			}
 		}
 
 		/// <summary>
-		/// 黒/白の石をを数える
+		/// 黒/白の石を数える
 		/// </summary>
 		public int CountStone(int nStoneCd) {
 			int i = 0;
@@ -181,7 +181,7 @@ namespace Valsanex.Reversi {
 				}
 
 				if (ReverseStoneVector(ptrBoardArray, nX, nY, -1, -1, nStoneCd, true, ref nKaihoudo)) { return true; }
-				if (ReverseStoneVector(ptrBoardArray, nX, nY, 0,-1,nStoneCd, true, ref nKaihoudo)) { return true; }
+				if (ReverseStoneVector(ptrBoardArray, nX, nY, 0, -1, nStoneCd, true, ref nKaihoudo)) { return true; }
 				if (ReverseStoneVector(ptrBoardArray, nX, nY, 1, -1, nStoneCd, true, ref nKaihoudo)) { return true; }
 				if (ReverseStoneVector(ptrBoardArray, nX, nY, -1, 0, nStoneCd, true, ref nKaihoudo)) { return true; }
 				if (ReverseStoneVector(ptrBoardArray, nX, nY, 1, 0, nStoneCd, true, ref nKaihoudo)) { return true; }
@@ -289,8 +289,7 @@ namespace Valsanex.Reversi {
 		/// </summary>
 		private Point GetNextPosSimple(int nStoneCd) {
 
-            int[] anPri = string.Concat(
-              "",//
+            int[] anPri = (
               " 1,11, 2, 5, 5, 2,11, 1,"
             + "11,12, 4, 4, 4, 4,12,11,"
             + " 2, 4, 3, 3, 3, 3, 4, 2,"
@@ -374,7 +373,7 @@ namespace Valsanex.Reversi {
 						double dValue = MiniMax(nStoneCd, n);
 
 
-						System.Array.Copy(nBkBoard, mBoardArray, BD_ARRAY_SIZE);
+						Array.Copy(nBkBoard, mBoardArray, BD_ARRAY_SIZE);
 
 						//評価値の記録(デバック用)
 						EvaluationValue ev;
@@ -384,7 +383,7 @@ namespace Valsanex.Reversi {
 						//序盤は開放度も考える
 						if (nudNum <= 22) {
 							double dKoe = (24 - nudNum) / 40.0;
-							dValue -= ((double)nKaihoudo) * dKoe;
+							dValue -= nKaihoudo * dKoe;
 						}
 
 						ev.TotalValue = dValue;
@@ -426,7 +425,7 @@ namespace Valsanex.Reversi {
 				return Eval(nStoneCd);
 			}
 
-			double p = 0.0f;
+			double p = 0.0;
 
 			//次の探索を行う
 			int nNextStoneCd = ReverseStoneCd(nCurrentStoneCd);
@@ -572,9 +571,9 @@ namespace Valsanex.Reversi {
 			//終盤は石数で加算する
 			if ((nJibunNo + nAiNo) >= SHUBAN_START) {
 				int nudNum = (nJibunNo + nAiNo) - (SHUBAN_START - 1);
-				return (double)(nJibunSet - nAiSet) * (+(double)(SHUBAN_COUNT - nudNum) / (double)SHUBAN_COUNT)
-						+ ((double)(nRtnVal) * ((double)(nudNum) / (double)(SHUBAN_COUNT)) * 0.8)
-						+ ((double)(nJibunNo - nAiNo) * ((double)nudNum / (double)SHUBAN_COUNT) * 0.2);
+				return (nJibunSet - nAiSet) * ((double)(SHUBAN_COUNT - nudNum) / SHUBAN_COUNT)
+						+ (nRtnVal * ((double)nudNum / SHUBAN_COUNT) * 0.8)
+						+ ((nJibunNo - nAiNo) * ((double)nudNum / SHUBAN_COUNT) * 0.2);
 			}
 			else {
 				//石数は重視しない
