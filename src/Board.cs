@@ -359,8 +359,8 @@ namespace Valsanex.Reversi {
 			if (nLevel == 4) { n = 7; }
 
 			//終盤以降はチェック回数を増やす
-			int nudNum = CountStone(BlackStoneCd) + CountStone(WhiteStoneCd);
-			if (nudNum >= SHUBAN_START) {
+			int nStoneNum = CountStone(BlackStoneCd) + CountStone(WhiteStoneCd);
+			if (nStoneNum >= SHUBAN_START) {
 				n = 10;
 			}
 
@@ -381,8 +381,8 @@ namespace Valsanex.Reversi {
 						ev.LostKaihoudo = nKaihoudo;
 
 						//序盤は開放度も考える
-						if (nudNum <= 22) {
-							double dKoe = (24 - nudNum) / 40.0;
+						if (nStoneNum <= 22) {
+							double dKoe = (24 - nStoneNum) / 40.0;
 							dValue -= nKaihoudo * dKoe;
 						}
 
@@ -431,7 +431,7 @@ namespace Valsanex.Reversi {
 			int nNextStoneCd = ReverseStoneCd(nCurrentStoneCd);
 
 			//置けた場所の数を数える
-			int nStonescd = 0;
+			int nSetCount = 0;
 
 			//現在の盤を記録する
 			int[] nBCopy = mBoardArrayBackup[nDepth];
@@ -442,7 +442,7 @@ namespace Valsanex.Reversi {
 				for (int j = 0; j < BD_SIZE; j++) {
 					for (int i = 0; i < BD_SIZE; i++) {
 						if (SetStoneCd(i, j, nCurrentStoneCd)) {
-							nStonescd++;
+							nSetCount++;
 
 							p = Alphabeta(nStoneCd, nNextStoneCd, nDepth - 1, dA, dB);
 							Array.Copy(nBCopy, mBoardArray, BD_ARRAY_SIZE);
@@ -457,7 +457,7 @@ namespace Valsanex.Reversi {
 				}
 
 
-				if (nStonescd == 0) {
+				if (nSetCount == 0) {
 					p = Alphabeta(nStoneCd, nNextStoneCd, nDepth - 1, dA, dB);
 					dA = Math.Max(dA, p);
 
@@ -473,7 +473,7 @@ namespace Valsanex.Reversi {
 				for (int j = 0; j < BD_SIZE; j++) {
 					for (int i = 0; i < BD_SIZE; i++) {
 						if (SetStoneCd(i, j, nCurrentStoneCd)) {
-							nStonescd++;
+							nSetCount++;
 
 							p = Alphabeta(nStoneCd, nNextStoneCd, nDepth - 1, dA, dB);
 							Array.Copy(nBCopy, mBoardArray, BD_ARRAY_SIZE);
@@ -487,7 +487,7 @@ namespace Valsanex.Reversi {
 					}
 				}
 
-				if (nStonescd == 0) {
+				if (nSetCount == 0) {
 					p = Alphabeta(nStoneCd, nNextStoneCd, nDepth - 1, dA, dB);
 					dB = Math.Min(dB, p);
 
@@ -570,10 +570,10 @@ namespace Valsanex.Reversi {
 
 			//終盤は石数で加算する
 			if ((nJibunNo + nAiNo) >= SHUBAN_START) {
-				int nudNum = (nJibunNo + nAiNo) - (SHUBAN_START - 1);
-				return (nJibunSet - nAiSet) * ((double)(SHUBAN_COUNT - nudNum) / SHUBAN_COUNT)
-						+ (nRtnVal * ((double)nudNum / SHUBAN_COUNT) * 0.8)
-						+ ((nJibunNo - nAiNo) * ((double)nudNum / SHUBAN_COUNT) * 0.2);
+				int nShubanNum = (nJibunNo + nAiNo) - (SHUBAN_START - 1);
+				return (nJibunSet - nAiSet) * ((double)(SHUBAN_COUNT - nShubanNum) / SHUBAN_COUNT)
+						+ (nRtnVal * ((double)nShubanNum / SHUBAN_COUNT) * 0.8)
+						+ ((nJibunNo - nAiNo) * ((double)nShubanNum / SHUBAN_COUNT) * 0.2);
 			}
 			else {
 				//石数は重視しない
