@@ -59,7 +59,7 @@ namespace Valsanex.Reversi {
 			for (int i = 0; i < BD_ARRAY_SIZE; i++) {
 				int x = i % (BD_SIZE + 1 + 1);
 				int y = i / (BD_SIZE + 1 + 1);
-				if (x >= 1 && x <= 8 && y >= 1 && y <= 8) {
+				if (x >= 1 && x <= BD_SIZE && y >= 1 && y <= BD_SIZE) {
 					//枠内の場合
 					int nIniPos = 4;
 					if (x >= nIniPos && x <= nIniPos + 1 && y >= nIniPos && y <= nIniPos + 1) {
@@ -364,8 +364,8 @@ namespace Valsanex.Reversi {
 				n = 10;
 			}
 
-			for (int j = 0; j < 8; j++) {
-				for (int i = 0; i < 8; i++) {
+			for (int j = 0; j < BD_SIZE; j++) {
+				for (int i = 0; i < BD_SIZE; i++) {
 					int nKaihoudo = 0;
 					if (SetStoneCd(i, j, nStoneCd, ref nKaihoudo)) {
 
@@ -387,7 +387,7 @@ namespace Valsanex.Reversi {
 						}
 
 						ev.TotalValue = dValue;
-						EvaluationValues[i + j * 8] = ev;
+						EvaluationValues[i + j * BD_SIZE] = ev;
 
 
 						//最大値の記録
@@ -401,7 +401,7 @@ namespace Valsanex.Reversi {
 						//不正な場所
 						EvaluationValue ev = new EvaluationValue();
 						ev.TotalValue = double.MinValue;
-						EvaluationValues[i + j * 8] = ev;
+						EvaluationValues[i + j * BD_SIZE] = ev;
 					}
 				}
 			}
@@ -583,17 +583,17 @@ namespace Valsanex.Reversi {
 
 		private int EvalEdge(int nStoneCd) {
 
-			int[] nTopLineArr = new int[8];
-			int[] nBtmLineArr = new int[8];
-			int[] nLeftLineArr = new int[8];
-			int[] nRightLineArr = new int[8];
+			int[] nTopLineArr = new int[BD_SIZE];
+			int[] nBtmLineArr = new int[BD_SIZE];
+			int[] nLeftLineArr = new int[BD_SIZE];
+			int[] nRightLineArr = new int[BD_SIZE];
 
-			for (int i = 0; i < 8; i++) {
+			for (int i = 0; i < BD_SIZE; i++) {
 				nTopLineArr[i] = this.GetStone(i, 0);
 				nBtmLineArr[i] = this.GetStone(i, 7);
 			}
 
-			for (int i = 0; i < 8; i++) {
+			for (int i = 0; i < BD_SIZE; i++) {
 				nLeftLineArr[i] = this.GetStone(0, i);
 				nRightLineArr[i] = this.GetStone(7, i);
 			}
@@ -623,7 +623,7 @@ namespace Valsanex.Reversi {
 				}
 				nRtnScore += 1;
 			}
-			nRtnScore = Math.Min(nRtnScore, 8);
+			nRtnScore = Math.Min(nRtnScore, BD_SIZE);
 
 			//X打ち
 			int nPenalty = 0;
