@@ -30,7 +30,7 @@ namespace Valsanex.Reversi
             this.panel2 = new System.Windows.Forms.Panel();
             this.labelBlackTime = new System.Windows.Forms.Label();
             this.labelWhiteTime = new System.Windows.Forms.Label();
-            this.linkLabelTest = new System.Windows.Forms.LinkLabel();
+            this.linkLabelDebugMode = new System.Windows.Forms.LinkLabel();
             this.buttonPrev = new System.Windows.Forms.Button();
             this.buttonNext = new System.Windows.Forms.Button();
             this.linkLabelShowPuttablePlace = new System.Windows.Forms.LinkLabel();
@@ -213,17 +213,17 @@ namespace Valsanex.Reversi
             this.labelWhiteTime.TabIndex = 2;
             this.labelWhiteTime.Text = "00:00";
             // 
-            // linkLabelTest
+            // linkLabelDebugMode
             // 
-            this.linkLabelTest.AutoSize = true;
-            this.linkLabelTest.Location = new System.Drawing.Point(604, 417);
-            this.linkLabelTest.Name = "linkLabelTest";
-            this.linkLabelTest.Size = new System.Drawing.Size(100, 12);
-            this.linkLabelTest.TabIndex = 8;
-            this.linkLabelTest.TabStop = true;
-            this.linkLabelTest.Text = "Debug mode : OFF";
-            this.linkLabelTest.Visible = false;
-            this.linkLabelTest.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabelTest_LinkClicked);
+            this.linkLabelDebugMode.AutoSize = true;
+            this.linkLabelDebugMode.Location = new System.Drawing.Point(604, 417);
+            this.linkLabelDebugMode.Name = "linkLabelDebugMode";
+            this.linkLabelDebugMode.Size = new System.Drawing.Size(100, 12);
+            this.linkLabelDebugMode.TabIndex = 8;
+            this.linkLabelDebugMode.TabStop = true;
+            this.linkLabelDebugMode.Text = "Debug mode : OFF";
+            this.linkLabelDebugMode.Visible = false;
+            this.linkLabelDebugMode.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabelDebugMode_LinkClicked);
             // 
             // buttonPrev
             // 
@@ -311,7 +311,7 @@ namespace Valsanex.Reversi
             this.Controls.Add(this.linkLabelShowPuttablePlace);
             this.Controls.Add(this.buttonNext);
             this.Controls.Add(this.buttonPrev);
-            this.Controls.Add(this.linkLabelTest);
+            this.Controls.Add(this.linkLabelDebugMode);
             this.Controls.Add(this.panel2);
             this.Controls.Add(this.buttonUndo);
             this.Controls.Add(this.panel1);
@@ -344,7 +344,7 @@ namespace Valsanex.Reversi
         private System.Windows.Forms.RadioButton radioButtonBlack;
         private System.Windows.Forms.Button buttonUndo;
         private System.Windows.Forms.Panel panel2;
-        private System.Windows.Forms.LinkLabel linkLabelTest;
+        private System.Windows.Forms.LinkLabel linkLabelDebugMode;
         private System.Windows.Forms.Button buttonPrev;
         private System.Windows.Forms.Button buttonNext;
         private System.Windows.Forms.LinkLabel linkLabelShowPuttablePlace;

@@ -97,7 +97,7 @@ namespace Valsanex.Reversi
             // Arguments are compared in upper case, so "/debug" also matches.
             if (Environment.GetCommandLineArgs().Any(arg => (arg.ToUpper()) == "/DEBUG"))
             {
-                linkLabelTest.Visible = true;
+                linkLabelDebugMode.Visible = true;
             }
             // Adds a fourth level that buttonStart_Click reads back from the selected item's text.
             if (Environment.GetCommandLineArgs().Any(arg => (arg.ToUpper()) == "/LEVEL4"))
@@ -270,16 +270,16 @@ namespace Valsanex.Reversi
             }
         }
 
-        private void linkLabelTest_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        private void linkLabelDebugMode_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             if (reversiControl.IsDebugMode)
             {
-                linkLabelTest.Text = "Debug mode : OFF";
+                linkLabelDebugMode.Text = "Debug mode : OFF";
                 reversiControl.IsDebugMode = false;
             }
             else
             {
-                linkLabelTest.Text = "Debug mode : ON";
+                linkLabelDebugMode.Text = "Debug mode : ON";
                 reversiControl.IsDebugMode = true;
             }
         }

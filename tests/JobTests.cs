@@ -278,7 +278,7 @@ namespace Valsanex.Reversi.Tests
                 w.ClickSquare(5, 3);
                 Assert.Equal(0, CountValuePixels(w.Snapshot()));
 
-                w.Toggle("linkLabelTest");
+                w.Toggle("linkLabelDebugMode");
                 w.ClickLegalSquare();
                 Assert.True(CountValuePixels(w.Snapshot()) > 0);
             }
