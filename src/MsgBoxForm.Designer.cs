@@ -16,7 +16,7 @@ namespace Valsanex.Reversi
         private void InitializeComponent()
         {
             this.labelMsg = new System.Windows.Forms.Label();
-            this.button1 = new System.Windows.Forms.Button();
+            this.buttonOK = new System.Windows.Forms.Button();
             this.buttonYes = new System.Windows.Forms.Button();
             this.buttonNo = new System.Windows.Forms.Button();
             this.SuspendLayout();
@@ -31,16 +31,16 @@ namespace Valsanex.Reversi
             this.labelMsg.TabIndex = 0;
             this.labelMsg.Text = "label1";
             // 
-            // button1
+            // buttonOK
             // 
-            this.button1.Font = new System.Drawing.Font("MS UI Gothic", 16F);
-            this.button1.Location = new System.Drawing.Point(155, 128);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(140, 40);
-            this.button1.TabIndex = 1;
-            this.button1.Text = "OK";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.buttonOK.Font = new System.Drawing.Font("MS UI Gothic", 16F);
+            this.buttonOK.Location = new System.Drawing.Point(155, 128);
+            this.buttonOK.Name = "buttonOK";
+            this.buttonOK.Size = new System.Drawing.Size(140, 40);
+            this.buttonOK.TabIndex = 1;
+            this.buttonOK.Text = "OK";
+            this.buttonOK.UseVisualStyleBackColor = true;
+            this.buttonOK.Click += new System.EventHandler(this.buttonOK_Click);
             // 
             // buttonYes
             // 
@@ -71,7 +71,7 @@ namespace Valsanex.Reversi
             this.ClientSize = new System.Drawing.Size(445, 180);
             this.Controls.Add(this.buttonNo);
             this.Controls.Add(this.buttonYes);
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.buttonOK);
             this.Controls.Add(this.labelMsg);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
@@ -84,7 +84,7 @@ namespace Valsanex.Reversi
         }
 
         private System.Windows.Forms.Label labelMsg;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button buttonOK;
         private System.Windows.Forms.Button buttonYes;
         private System.Windows.Forms.Button buttonNo;
     }

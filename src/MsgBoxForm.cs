@@ -33,11 +33,11 @@ namespace Valsanex.Reversi
                     break;
 
                 case MessageBoxButtons.YesNo:
-                    button1.Visible = false;
+                    buttonOK.Visible = false;
                     break;
 
                 case MessageBoxButtons.OKCancel:
-                    button1.Visible = false;
+                    buttonOK.Visible = false;
                     buttonYes.Text = "OK";
                     buttonNo.Text = "キャンセル";
                     break;
@@ -77,7 +77,7 @@ namespace Valsanex.Reversi
             }
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void buttonOK_Click(object sender, EventArgs e)
         {
             DialogResult = DialogResult.OK;
             Close();

@@ -126,7 +126,7 @@ namespace Valsanex.Reversi.Tests
                 });
                 OnDialog?.Invoke();
 
-                string buttonName = "button1";
+                string buttonName = "buttonOK";
                 if (Field<Button>(box, "buttonYes").Visible)
                 {
                     buttonName = Answer == DialogResult.Yes ? "buttonYes" : "buttonNo";
